@@ -55,6 +55,7 @@ namespace forehead
         public float degrees_downwarn = 35.5f;
         public float fa_upwarn = 99.1f;
         public float fa_downwarn = 95.9f;
+        public string ntp_server = "ntp1.aliyun.com";                              /* NTP 服务器 */
         /// <summary>
         /// 0 Chinese, 1 English, 2 Spanish, 3 Japanese. Every piece of user-visible text branches
         /// on this value.
@@ -111,7 +112,7 @@ namespace forehead
             // The first byte of the 48-byte request is the NTP header byte. All other bytes stay
             // zero.
             ntpData[0] = 0x1B;
-            IPAddress[] addresses = Dns.GetHostEntry("ntp1.aliyun.com").AddressList;
+            IPAddress[] addresses = Dns.GetHostEntry(ntp_server).AddressList;
             foreach (IPAddress ip in addresses)
                 Debug.WriteLine("IP:" + ip);
             // Only the first resolved address is used. An IPv6-only result would not match the
