@@ -1,0 +1,33 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using forehead;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void Main_opens_the_main_window()
+    {
+        string[] seen = null;
+        var before = Application.OpenForms.OfType<Form1>().ToArray();
+        var timer = new Timer { Interval = 200 };
+        timer.Tick += (s, e) =>
+        {
+            var form = Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible && !before.Contains(f));
+            if (form == null) return;
+            timer.Stop();
+            var list = (ListView)form.Controls.Find("listView_tempdata", true)[0];
+            seen = new[] { form.Text, form.Controls.Find("label_date", true)[0].Text }
+                .Concat(list.Columns.Cast<ColumnHeader>().Select(c => c.Text))
+                .Concat(new[] { "textBox_warn", "textBox_lowwarn", "textBox_warnfaup", "textBox_warnfadown" }
+                    .Select(n => form.Controls.Find(n, true)[0].Text)).ToArray();
+            form.Dispose();
+        };
+        timer.Start();
+        typeof(Form1).Assembly.EntryPoint.Invoke(null, null);
+        Assert.Equal("GP-100红外测温仪 -store.example", seen[0]);
+        Assert.Equal(" " + DateTime.Now.ToLongDateString() + "温度采集信息表", seen[1]);
+        Assert.Equal(new[] { "  序号", "检测时间", "工作模式", "检测温度", "环境温度", "37.3", "35.5", "99.1", "95.9" }, seen.Skip(2));
+    }
+}
