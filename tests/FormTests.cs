@@ -20,7 +20,7 @@ public class FormTests
         return form;
     }
 
-    static T Find<T>(Form1 form, string name) where T : Control
+    internal static T Find<T>(Form1 form, string name) where T : Control
     {
         return (T)form.Controls.Find(name, true)[0];
     }

@@ -17,11 +17,10 @@ public class StartTests
             var form = Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible && !before.Contains(f));
             if (form == null) return;
             timer.Stop();
-            var list = (ListView)form.Controls.Find("listView_tempdata", true)[0];
-            seen = new[] { form.Text, form.Controls.Find("label_date", true)[0].Text }
-                .Concat(list.Columns.Cast<ColumnHeader>().Select(c => c.Text))
+            seen = new[] { form.Text, FormTests.Find<Label>(form, "label_date").Text }
+                .Concat(FormTests.Find<ListView>(form, "listView_tempdata").Columns.Cast<ColumnHeader>().Select(c => c.Text))
                 .Concat(new[] { "textBox_warn", "textBox_lowwarn", "textBox_warnfaup", "textBox_warnfadown" }
-                    .Select(n => form.Controls.Find(n, true)[0].Text)).ToArray();
+                    .Select(n => FormTests.Find<TextBox>(form, n).Text)).ToArray();
             form.Dispose();
         };
         timer.Start();
