@@ -135,6 +135,7 @@ namespace forehead
                 socket.Close();
                 return 0;
             }
+            socket.Close();
 
 
 
@@ -1373,8 +1374,8 @@ namespace forehead
             listView_tempdata.Items.Clear();
             tempdata_count = 0;
 
-            // This also sets the event, so pressing Clear plays the alarm beep once.
-            autoResetEvent.Set();
+            // An alarm beep still pending is dropped with the table.
+            autoResetEvent.Reset();
         }
 
         /// <summary>
