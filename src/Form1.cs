@@ -153,14 +153,14 @@ namespace forehead
             Console.WriteLine(milliseconds);
 
 
-            DateTime dt_1970 = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(milliseconds);
+            DateTime dt_ntp = new DateTime(1900, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(milliseconds);
             DateTime dt_1970local = new DateTime(1970, 1, 1).ToLocalTime();
 
-            // Despite its name, totalDays holds seconds, taken as the difference between the NTP
-            // time and 1970 after both are converted to local time.
-            long totalDays = (long)(dt_1970.ToLocalTime() - dt_1970local).TotalSeconds;
-            Console.WriteLine(totalDays);
-            return totalDays;
+            // The seconds between the NTP time and 1970, taken after both are converted to local
+            // time.
+            long totalSeconds = (long)(dt_ntp.ToLocalTime() - dt_1970local).TotalSeconds;
+            Console.WriteLine(totalSeconds);
+            return totalSeconds;
         }
 
 
