@@ -991,7 +991,6 @@ namespace forehead
         /// </summary>
         private void textBox_warn_KeyPress(object sender, KeyPressEventArgs e)
         {
-            string aa = textBox_warn.Text;
             float value;
             if (e.KeyChar == '\r' && float.TryParse(textBox_warn.Text, out value))
             {
@@ -1025,17 +1024,16 @@ namespace forehead
         /// </summary>
         private void textBox_warn_Leave(object sender, EventArgs e)//失去焦点的事件
         {
-            string aa = textBox_warn.Text;
-            byte[] ba = new byte[aa.Length];
-            ba = Encoding.Default.GetBytes(aa);
-            if (aa == "")
+            string text = textBox_warn.Text;
+            byte[] bytes = Encoding.Default.GetBytes(text);
+            if (text == "")
             {
                 textBox_warn.Text = "0";
             }
-            else if (ba[ba.Length - 1] == 46)
+            else if (bytes[bytes.Length - 1] == 46)
             {
-                aa = aa + "0";
-                textBox_warn.Text = aa;
+                text = text + "0";
+                textBox_warn.Text = text;
             }
         }
 
@@ -1167,7 +1165,6 @@ namespace forehead
         /// </summary>
         private void textBox_lowwarn_KeyPress(object sender, KeyPressEventArgs e)
         {
-            string aa = textBox_lowwarn.Text;
             float value;
             if (e.KeyChar == '\r' && float.TryParse(textBox_lowwarn.Text, out value))
             {
@@ -1216,17 +1213,16 @@ namespace forehead
         /// </summary>
         private void textBox_lowwarn_Leave(object sender, EventArgs e)
         {
-            string aa = textBox_lowwarn.Text;
-            byte[] ba = new byte[aa.Length];
-            ba = Encoding.Default.GetBytes(aa);
-            if (aa == "")
+            string text = textBox_lowwarn.Text;
+            byte[] bytes = Encoding.Default.GetBytes(text);
+            if (text == "")
             {
                 textBox_lowwarn.Text = "0";
             }
-            else if (ba[ba.Length - 1] == 46)
+            else if (bytes[bytes.Length - 1] == 46)
             {
-                aa = aa + "0";
-                textBox_lowwarn.Text = aa;
+                text = text + "0";
+                textBox_lowwarn.Text = text;
             }
         }
 
@@ -1256,7 +1252,6 @@ namespace forehead
         /// </summary>
         private void textBox_warnfaup_KeyPress(object sender, KeyPressEventArgs e)
         {
-            string aa = textBox_warnfaup.Text;
             float value;
             if (e.KeyChar == '\r' && float.TryParse(textBox_warnfaup.Text, out value))
             {
@@ -1288,7 +1283,6 @@ namespace forehead
         /// </summary>
         private void textBox_warnfadown_KeyPress(object sender, KeyPressEventArgs e)
         {
-            string aa = textBox_warnfadown.Text;
             float value;
             if (e.KeyChar == '\r' && float.TryParse(textBox_warnfadown.Text, out value))
             {
@@ -1336,17 +1330,16 @@ namespace forehead
         /// </summary>
         private void textBox_warnfaup_Leave(object sender, EventArgs e)
         {
-            string aa = textBox_warnfaup.Text;
-            byte[] ba = new byte[aa.Length];
-            ba = Encoding.Default.GetBytes(aa);
-            if (aa == "")
+            string text = textBox_warnfaup.Text;
+            byte[] bytes = Encoding.Default.GetBytes(text);
+            if (text == "")
             {
                 textBox_warnfaup.Text = "0";
             }
-            else if (ba[ba.Length - 1] == 46)
+            else if (bytes[bytes.Length - 1] == 46)
             {
-                aa = aa + "0";
-                textBox_warnfaup.Text = aa;
+                text = text + "0";
+                textBox_warnfaup.Text = text;
             }
         }
 
@@ -1355,17 +1348,16 @@ namespace forehead
         /// </summary>
         private void textBox_warnfadown_Leave(object sender, EventArgs e)
         {
-            string aa = textBox_warnfadown.Text;
-            byte[] ba = new byte[aa.Length];
-            ba = Encoding.Default.GetBytes(aa);
-            if (aa == "")
+            string text = textBox_warnfadown.Text;
+            byte[] bytes = Encoding.Default.GetBytes(text);
+            if (text == "")
             {
                 textBox_warnfadown.Text = "0";
             }
-            else if (ba[ba.Length - 1] == 46)
+            else if (bytes[bytes.Length - 1] == 46)
             {
-                aa = aa + "0";
-                textBox_warnfadown.Text = aa;
+                text = text + "0";
+                textBox_warnfadown.Text = text;
             }
         }
 
