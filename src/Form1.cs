@@ -84,7 +84,7 @@ namespace forehead
             listView_tempdata.Columns.Add("环境温度", 80, HorizontalAlignment.Center);
             // The date is taken once, when the form is created, and is refreshed only when a
             // language button is pressed.
-            label_date.Text = " " + DateTime.Now.ToLongDateString().ToString() + "温度采集信息表";
+            label_date.Text = " " + DateTime.Now.ToLongDateString() + "温度采集信息表";
         }
         //NTP 时间
 
@@ -1071,7 +1071,7 @@ namespace forehead
                     button_connect.Text = "连接设备";
                 else
                     button_connect.Text = "断开设备";
-                label_date.Text = " " + DateTime.Now.ToLongDateString().ToString() + "温度采集信息表";
+                label_date.Text = " " + DateTime.Now.ToLongDateString() + "温度采集信息表";
                 if (temp_status == 0)
                     label_status.Text = "  正常";
                 else
@@ -1476,7 +1476,7 @@ namespace forehead
                     button_connect.Text = "装置に取り付け";
                 else
                     button_connect.Text = "装置をはずし";
-                label_date.Text = " " + DateTime.Now.ToLongDateString().ToString() + "測定温度表";
+                label_date.Text = " " + DateTime.Now.ToLongDateString() + "測定温度表";
                 if (temp_status == 0)
                     label_status.Text = "  正常";
                 else
