@@ -1,7 +1,4 @@
 using System;
-using System.Collections;
-using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Diagnostics;
@@ -12,7 +9,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using System.Security.Cryptography;
 
 
 namespace forehead
